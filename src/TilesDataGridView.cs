@@ -1,0 +1,102 @@
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+using System.ComponentModel;
+using JA2DataLoad;
+
+namespace JsdEditor
+{
+    public partial class TilesDataGridView : DataGridView, IView
+    {
+        private BindingSource bindingSource;
+        private List<JsdTile> jsdTiles;
+
+        public TilesDataGridView() { InitializeComponent(); }
+
+        public TilesDataGridView(IContainer container)
+        {
+            container.Add(this);
+
+            InitializeComponent();
+
+            // Columns come only from the designer; auto-generation would add a column for every
+            // tile property.
+            AutoGenerateColumns = false;
+            bindingSource = new BindingSource();
+            bindingSource.AllowNew = true;
+
+            DataSource = bindingSource;
+        }
+
+        [Browsable(false)]    
+        public List<JsdTile> JsdTiles
+        {
+            get { return jsdTiles; }
+            set { setJsdTiles(value); }
+        }
+
+        /// <summary>
+        /// The list is bound as is, so grid edits and additions change this same list.
+        /// </summary>
+        private void setJsdTiles(List<JsdTile> jsdTiles)
+        {
+            this.jsdTiles = jsdTiles;
+            bindingSource.DataSource = jsdTiles;
+        }
+
+        /// <summary>
+        /// Row lookup goes through the binding source because CurrentRow.Index drops to -1 when the
+        /// cursor moves to another cell; Current stays on the item, so DEL removes the matching
+        /// base tile. Null when nothing is bound.
+        /// </summary>
+        [Browsable(false)]
+        public JsdTile CurrentRecord
+        {
+            //это для того, чтобы жать в DataGridView DEL и чтоб было удаленно соответствующее базовому набору значение
+            //this.CurrentRow.Index не в профиль, ибо при перемещении курсора в другую ячейку, свойство сбивается в -1
+
+            get { return bindingSource.Current as JsdTile; }
+        }
+
+        public DataGridViewRow GetDataGridViewRow(JsdTile baseRow)
+        {
+            DataGridViewRow curRow = null;
+            try
+            {
+                foreach (DataGridViewRow row in this.Rows)
+                    if (row.DataBoundItem == baseRow) { curRow = row; break; }
+            }
+            catch { curRow = null; }
+
+            return curRow;
+        }
+
+        /// <summary>
+        /// Setting a tile only repaints its row; a tile not bound to any row is ignored.
+        /// </summary>
+        public JsdTile Data
+        {
+            set
+            {
+                DataGridViewRow curRow = GetDataGridViewRow(value);
+                if (curRow != null) this.InvalidateRow(curRow.Index);
+            }
+        }
+
+        public event EventHandler<CellCheckedEventArgs> ShapeChanged;
+        
+        /// <summary>
+        /// Key state is recorded without calling the base handler, so the grid's own key handling
+        /// does not run for these keys.
+        /// </summary>
+        protected override void OnKeyDown(KeyEventArgs e)
+        {
+            Model.KeyState[e.KeyValue] = true;
+        }
+
+        protected override void OnKeyUp(KeyEventArgs e)
+        {
+            Model.KeyState[e.KeyValue] = false;
+        }
+    }
+}
