@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
+using JA2DataLoad;
 using LocalizerNameSpace;
 
 namespace JsdEditor
@@ -11,7 +12,7 @@ namespace JsdEditor
     /// 5×5 checkbox grid for one layer of a tile layout, plus an extra "All" row and column whose
     /// cells aggregate whole rows and columns.
     /// </summary>
-    public class LayoutEditor2 : UserControl
+    public class LayoutEditor2 : UserControl, IView
     {
         public const int CELL_SIZE = 15;
         public const int LABLE_SIZE = 25;
@@ -79,6 +80,13 @@ namespace JsdEditor
 
 
         public event EventHandler<CellCheckedEventArgs> CellChecked;
+
+        public event EventHandler<CellCheckedEventArgs> ShapeChanged;
+
+        /// <summary>
+        /// True while the Data setter runs SetLayout, whose changes are no user's clicks.
+        /// </summary>
+        private bool settingLayout;
 
         public LayoutEditor2()
         {
@@ -148,6 +156,11 @@ namespace JsdEditor
                         {
                             CellChecked(this, eArgs);
                         }
+                        if (!settingLayout && ShapeChanged != null)
+                        {
+                            eArgs.Z = number; eArgs.CellValue = 1 << number;
+                            ShapeChanged(this, eArgs);
+                        }
                     };
                     if (x == DIM_HOR || y == DIM_VER)
                     {
@@ -172,6 +185,33 @@ namespace JsdEditor
         {
             get { return number; }
             set { number = value; }
+        }
+
+        /// <summary>
+        /// Shows layer Number of the record's shape.
+        /// </summary>
+        public JsdTileRecord Data
+        {
+            set
+            {
+                Boolean[,] layout = new Boolean[DIM_HOR, DIM_VER];
+                for (int y = 0; y < DIM_VER; y++)
+                {
+                    for (int x = 0; x < DIM_HOR; x++)
+                    {
+                        layout[x, y] = (value.Shape[x, y] & (1 << number)) != 0;
+                    }
+                }
+                settingLayout = true;
+                try
+                {
+                    SetLayout(layout);
+                }
+                finally
+                {
+                    settingLayout = false;
+                }
+            }
         }
 
         /// <summary>

@@ -270,16 +270,17 @@ namespace JsdEditor
 
         protected override void OnKeyDown(KeyEventArgs e)
         {
-            // base.OnKeyDown is not called, so DataGridView's own handling in it and KeyDown
-            // subscribers are skipped. The pressed state is kept in Model.KeyState, indexed by key
-            // value.
+            // The pressed state is kept in Model.KeyState, indexed by key value. DataGridView's
+            // own handling, DEL among it, runs in base.OnKeyDown.
             Model.KeyState[e.KeyValue] = true;
+            base.OnKeyDown(e);
         }
 
         protected override void OnKeyUp(KeyEventArgs e)
         {
             // Clears the state set in OnKeyDown.
             Model.KeyState[e.KeyValue] = false;
+            base.OnKeyUp(e);
         }
 
         /// <summary>

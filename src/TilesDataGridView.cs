@@ -3,13 +3,14 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.ComponentModel;
 using JA2DataLoad;
+using JA23D;
 
 namespace JsdEditor
 {
     public partial class TilesDataGridView : DataGridView, IView
     {
         private BindingSource bindingSource;
-        private List<JsdTile> jsdTiles;
+        private List<JsdTileRecord> jsdTiles;
 
         public TilesDataGridView() { InitializeComponent(); }
 
@@ -29,7 +30,7 @@ namespace JsdEditor
         }
 
         [Browsable(false)]    
-        public List<JsdTile> JsdTiles
+        public List<JsdTileRecord> JsdTiles
         {
             get { return jsdTiles; }
             set { setJsdTiles(value); }
@@ -38,7 +39,7 @@ namespace JsdEditor
         /// <summary>
         /// The list is bound as is, so grid edits and additions change this same list.
         /// </summary>
-        private void setJsdTiles(List<JsdTile> jsdTiles)
+        private void setJsdTiles(List<JsdTileRecord> jsdTiles)
         {
             this.jsdTiles = jsdTiles;
             bindingSource.DataSource = jsdTiles;
@@ -50,15 +51,15 @@ namespace JsdEditor
         /// base tile. Null when nothing is bound.
         /// </summary>
         [Browsable(false)]
-        public JsdTile CurrentRecord
+        public JsdTileRecord CurrentRecord
         {
             //это для того, чтобы жать в DataGridView DEL и чтоб было удаленно соответствующее базовому набору значение
             //this.CurrentRow.Index не в профиль, ибо при перемещении курсора в другую ячейку, свойство сбивается в -1
 
-            get { return bindingSource.Current as JsdTile; }
+            get { return bindingSource.Current as JsdTileRecord; }
         }
 
-        public DataGridViewRow GetDataGridViewRow(JsdTile baseRow)
+        public DataGridViewRow GetDataGridViewRow(JsdTileRecord baseRow)
         {
             DataGridViewRow curRow = null;
             try
@@ -74,7 +75,7 @@ namespace JsdEditor
         /// <summary>
         /// Setting a tile only repaints its row; a tile not bound to any row is ignored.
         /// </summary>
-        public JsdTile Data
+        public JsdTileRecord Data
         {
             set
             {
@@ -86,17 +87,18 @@ namespace JsdEditor
         public event EventHandler<CellCheckedEventArgs> ShapeChanged;
         
         /// <summary>
-        /// Key state is recorded without calling the base handler, so the grid's own key handling
-        /// does not run for these keys.
+        /// Key state is recorded, then the grid's own key handling, DEL among it, runs.
         /// </summary>
         protected override void OnKeyDown(KeyEventArgs e)
         {
             Model.KeyState[e.KeyValue] = true;
+            base.OnKeyDown(e);
         }
 
         protected override void OnKeyUp(KeyEventArgs e)
         {
             Model.KeyState[e.KeyValue] = false;
+            base.OnKeyUp(e);
         }
     }
 }
