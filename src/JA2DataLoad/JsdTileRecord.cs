@@ -18,19 +18,10 @@ namespace JA2DataLoad
         private const byte ON_ROOF = 0x01;
         private const byte PASSABLE = 0x02;
 
-        private byte[,] shape = new byte[PROFILE_SIZE, PROFILE_SIZE];
-        private sbyte xPosRelToBase;
-        private sbyte yPosRelToBase;
-        private byte vehicleHitLocation;
-        private byte flags;
-
         /// <summary>
         /// The profile, indexed [x, y]; bit z (1 &lt;&lt; z) of a byte is height level z.
         /// </summary>
-        public byte[,] Shape
-        {
-            get { return shape; }
-        }
+        public byte[,] Shape { get; } = new byte[PROFILE_SIZE, PROFILE_SIZE];
 
         /// <summary>
         /// Each row of five profile bytes in hex, rows separated by a space.
@@ -48,44 +39,26 @@ namespace JA2DataLoad
                     }
                     for (int x = 0; x < PROFILE_SIZE; x++)
                     {
-                        text.Append(shape[x, y].ToString("X2"));
+                        text.Append(Shape[x, y].ToString("X2"));
                     }
                 }
                 return text.ToString();
             }
         }
 
-        public sbyte XPosRelToBase
-        {
-            get { return xPosRelToBase; }
-            set { xPosRelToBase = value; }
-        }
-
-        public sbyte YPosRelToBase
-        {
-            get { return yPosRelToBase; }
-            set { yPosRelToBase = value; }
-        }
+        public sbyte XPosRelToBase { get; set; }
+        public sbyte YPosRelToBase { get; set; }
 
         /// <summary>
         /// The offset on one axis.
         /// </summary>
         public int PosRelToBase
         {
-            get { return yPosRelToBase * WORLD_COLS + xPosRelToBase; }
+            get { return YPosRelToBase * WORLD_COLS + XPosRelToBase; }
         }
 
-        public byte VehicleHitLocation
-        {
-            get { return vehicleHitLocation; }
-            set { vehicleHitLocation = value; }
-        }
-
-        public byte Flags
-        {
-            get { return flags; }
-            set { flags = value; }
-        }
+        public byte VehicleHitLocation { get; set; }
+        public byte Flags { get; set; }
 
         public bool TileOnRoof
         {
@@ -101,18 +74,18 @@ namespace JA2DataLoad
 
         private bool GetFlag(byte flag)
         {
-            return (flags & flag) != 0;
+            return (Flags & flag) != 0;
         }
 
         private void SetFlag(byte flag, bool value)
         {
             if (value)
             {
-                flags |= flag;
+                Flags |= flag;
             }
             else
             {
-                flags &= (byte)~flag;
+                Flags &= (byte)~flag;
             }
         }
     }
