@@ -42,7 +42,6 @@ namespace JsdEditor
             this.tilesDataGrid.Name = "tilesDataGrid";
             this.tilesDataGrid.Size = new System.Drawing.Size(300, 260);
             this.tilesDataGrid.TabIndex = 0;
-            ((BindingSource)this.tilesDataGrid.DataSource).CurrentChanged += new System.EventHandler(this.tilesDataGrid_CurrentChanged);
             // 
             // auxilarityDataGrid
             // 
@@ -82,6 +81,8 @@ namespace JsdEditor
             views[0] = tilesDataGrid;
             layoutEditors.CopyTo(views, 1);
             shapePresenter = new ShapePresenter(views);
+            // Subscribed last: the handler needs the layers and the presenter.
+            ((BindingSource)tilesDataGrid.DataSource).CurrentChanged += new System.EventHandler(tilesDataGrid_CurrentChanged);
         }
 
         /// <summary>
