@@ -118,23 +118,21 @@ namespace JsdEditor
         }
 
         /// <summary>
-        /// This designer constructor only builds columns and leaves bindingSource null, so the
-        /// AuxilarityRecords setter and CurrentRecord need the container constructor.
-        /// </summary>
-        public AuxilarityDataGrid()
-        {
-            InitializeComponent();
-        }
-
-        /// <summary>
         /// Constructor with container, that allows using with visual designer
         /// </summary>
         /// <param name="container"></param>
-        public AuxilarityDataGrid(IContainer container) 
+        public AuxilarityDataGrid(IContainer container) : this()
         {
             // Registers the grid with the container so it is disposed with it. A null container
             // throws here.
             container.Add(this);
+        }
+
+        /// <summary>
+        /// The designer constructor: columns, localized texts and the binding, as with a container.
+        /// </summary>
+        public AuxilarityDataGrid()
+        {
             InitializeComponent();
 
             // This must be off before DataSource is set, otherwise binding adds a column for every

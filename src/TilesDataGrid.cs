@@ -136,20 +136,18 @@ namespace JsdEditor
 
         }
 
-        /// <summary>
-        /// This designer constructor leaves bindingSource null, so the JsdTiles setter and
-        /// CurrentRecord need the container constructor.
-        /// </summary>
-        public TilesDataGrid()
-        {
-            InitializeComponent();
-        }
-
-        public TilesDataGrid(IContainer container) 
+        public TilesDataGrid(IContainer container) : this()
         {
             // Registers the grid with the container so it is disposed with it. A null container
             // throws here.
             container.Add(this);
+        }
+
+        /// <summary>
+        /// The designer constructor: columns, localized texts and the binding, as with a container.
+        /// </summary>
+        public TilesDataGrid()
+        {
             InitializeComponent();
 
             // This must be off before DataSource is set, or binding adds a column per public

@@ -12,12 +12,13 @@ namespace JsdEditor
         private BindingSource bindingSource;
         private List<JsdTileRecord> jsdTiles;
 
-        public TilesDataGridView() { InitializeComponent(); }
-
-        public TilesDataGridView(IContainer container)
+        public TilesDataGridView(IContainer container) : this()
         {
             container.Add(this);
+        }
 
+        public TilesDataGridView()
+        {
             InitializeComponent();
 
             // Columns come only from the designer; auto-generation would add a column for every

@@ -62,6 +62,29 @@ namespace JsdEditor.Tests
         }
 
         [Fact]
+        public void GridsBuiltWithoutContainerBindTheirListsToDesignerColumnsOnly()
+        {
+            TilesDataGrid tileGrid = Bound(new TilesDataGrid());
+            RecordsList<JsdTileRecord> tiles = new RecordsList<JsdTileRecord>();
+            tiles.Add(new JsdTileRecord());
+            tileGrid.JsdTiles = tiles;
+            Assert.Same(tiles[0], tileGrid.CurrentRecord);
+            Assert.Equal(8, tileGrid.Columns.Count);
+
+            TilesDataGridView oldTileGrid = Bound(new TilesDataGridView());
+            oldTileGrid.JsdTiles = new System.Collections.Generic.List<JsdTileRecord> { new JsdTileRecord() };
+            Assert.Same(oldTileGrid.JsdTiles[0], oldTileGrid.CurrentRecord);
+            Assert.Equal(8, oldTileGrid.Columns.Count);
+
+            AuxilarityDataGrid auxGrid = Bound(new AuxilarityDataGrid());
+            RecordsList<JsdAuxilarityRecord> records = new RecordsList<JsdAuxilarityRecord>();
+            records.Add(new JsdAuxilarityRecord());
+            auxGrid.AuxilarityRecords = records;
+            Assert.Same(records[0], auxGrid.CurrentRecord);
+            Assert.Equal(7, auxGrid.Columns.Count);
+        }
+
+        [Fact]
         public void TileGridRecordsKeyStateAndDeletesSelectedRowWithDel()
         {
             TilesDataGrid grid = Bound(new TilesDataGrid(new Container()));
