@@ -137,9 +137,8 @@ namespace JsdEditor
                     CheckBox cell = new CheckBox();
                     cell.Text = string.Empty;
                     // Cells are laid out mirrored: x = 0 is drawn rightmost (15 * 4 = 60) and x =
-                    // 4 leftmost (0). 75 is CELL_SIZE * DIM_HOR, which puts the All column right
-                    // after them.
-                    int mirrorX = x == DIM_HOR ? 75 : CELL_SIZE * (DIM_HOR - x - 1);
+                    // 4 leftmost (0). The All column comes right after them.
+                    int mirrorX = x == DIM_HOR ? CELL_SIZE * DIM_HOR : CELL_SIZE * (DIM_HOR - x - 1);
                     cell.Location = new Point(mirrorX + LABLE_SIZE, CELL_SIZE * (y + 2));
                     cell.Size = new Size(CELL_SIZE, CELL_SIZE);
                     // These per-iteration copies are needed because a for-loop variable is shared
