@@ -94,44 +94,44 @@ namespace JsdEditor
             for (int y = 0; y <= DIM_VER; y++)
             {
                 // row headers
-                Label headX = new Label();
+                Label rowHeader = new Label();
                 if (y == DIM_VER)
                 {
-                    headX.Text = Localizer.GetString("All");
+                    rowHeader.Text = Localizer.GetString("All");
                 }
                 else
                 {
-                    headX.Text = (y + 1).ToString();
+                    rowHeader.Text = (y + 1).ToString();
                 }
                 // y + 2 leaves the first CELL_SIZE band for the name label and the second for the
                 // column headers, so y = 0 sits at 30.
-                headX.Location = new Point(0, CELL_SIZE * (y + 2));
-                headX.Size = new Size(LABLE_SIZE, CELL_SIZE);
-                Controls.Add(headX);
+                rowHeader.Location = new Point(0, CELL_SIZE * (y + 2));
+                rowHeader.Size = new Size(LABLE_SIZE, CELL_SIZE);
+                Controls.Add(rowHeader);
                 for (int x = 0; x <= DIM_HOR; x++)
                 {
                     // column headers
                     if (y == 0)
                     {
-                        Label headY = new Label();
+                        Label columnHeader = new Label();
                         if (x == DIM_HOR)
                         {
-                            headY.Text = Localizer.GetString("All");
+                            columnHeader.Text = Localizer.GetString("All");
                         }
                         else
                         {
-                            headY.Text = (x + 1).ToString();
+                            columnHeader.Text = (x + 1).ToString();
                         }
-                        headY.Location = new Point(CELL_SIZE * x + LABLE_SIZE, CELL_SIZE);
+                        columnHeader.Location = new Point(CELL_SIZE * x + LABLE_SIZE, CELL_SIZE);
                         if (x == DIM_HOR)
                         {
-                            headY.Size = new Size(LABLE_SIZE, CELL_SIZE);
+                            columnHeader.Size = new Size(LABLE_SIZE, CELL_SIZE);
                         }
                         else
                         {
-                            headY.Size = new Size(CELL_SIZE, CELL_SIZE);
+                            columnHeader.Size = new Size(CELL_SIZE, CELL_SIZE);
                         }
-                        Controls.Add(headY);
+                        Controls.Add(columnHeader);
                     }
                     // cell
                     CheckBox cell = new CheckBox();
