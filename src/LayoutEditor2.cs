@@ -15,7 +15,7 @@ namespace JsdEditor
     public class LayoutEditor2 : UserControl, IView
     {
         public const int CELL_SIZE = 15;
-        public const int LABLE_SIZE = 25;
+        public const int LABEL_SIZE = 25;
 
         private const int DIM_HOR = 5;
         private const int DIM_VER = 5;
@@ -106,7 +106,7 @@ namespace JsdEditor
                 // y + 2 leaves the first CELL_SIZE band for the name label and the second for the
                 // column headers, so y = 0 sits at 30.
                 rowHeader.Location = new Point(0, CELL_SIZE * (y + 2));
-                rowHeader.Size = new Size(LABLE_SIZE, CELL_SIZE);
+                rowHeader.Size = new Size(LABEL_SIZE, CELL_SIZE);
                 Controls.Add(rowHeader);
                 for (int x = 0; x <= DIM_HOR; x++)
                 {
@@ -122,10 +122,10 @@ namespace JsdEditor
                         {
                             columnHeader.Text = (x + 1).ToString();
                         }
-                        columnHeader.Location = new Point(CELL_SIZE * x + LABLE_SIZE, CELL_SIZE);
+                        columnHeader.Location = new Point(CELL_SIZE * x + LABEL_SIZE, CELL_SIZE);
                         if (x == DIM_HOR)
                         {
-                            columnHeader.Size = new Size(LABLE_SIZE, CELL_SIZE);
+                            columnHeader.Size = new Size(LABEL_SIZE, CELL_SIZE);
                         }
                         else
                         {
@@ -139,7 +139,7 @@ namespace JsdEditor
                     // Cells are laid out mirrored: x = 0 is drawn rightmost (15 * 4 = 60) and x =
                     // 4 leftmost (0). The All column comes right after them.
                     int mirrorX = x == DIM_HOR ? CELL_SIZE * DIM_HOR : CELL_SIZE * (DIM_HOR - x - 1);
-                    cell.Location = new Point(mirrorX + LABLE_SIZE, CELL_SIZE * (y + 2));
+                    cell.Location = new Point(mirrorX + LABEL_SIZE, CELL_SIZE * (y + 2));
                     cell.Size = new Size(CELL_SIZE, CELL_SIZE);
                     // These per-iteration copies are needed because a for-loop variable is shared
                     // by every lambda. Capturing x or y directly would report 6 for every cell.

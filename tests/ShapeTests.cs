@@ -34,7 +34,7 @@ namespace JsdEditor.Tests
         /// </summary>
         private static CheckBox Cell(LayoutEditor2 layer, int x, int y)
         {
-            int left = x == 5 ? 100 : LayoutEditor2.CELL_SIZE * (4 - x) + LayoutEditor2.LABLE_SIZE;
+            int left = x == 5 ? 100 : LayoutEditor2.CELL_SIZE * (4 - x) + LayoutEditor2.LABEL_SIZE;
             Point location = new Point(left, LayoutEditor2.CELL_SIZE * (y + 2));
             return layer.Controls.OfType<CheckBox>().Single(cell => cell.Location == location);
         }
