@@ -13,7 +13,7 @@ namespace JsdEditor
             this.views = views;
             foreach (IView view in this.views)
             {
-                view.ShapeChanged += view_ShapeEditorCellChecked;
+                view.ShapeChanged += view_ShapeChanged;
             }
         }
 
@@ -34,7 +34,7 @@ namespace JsdEditor
             }
         }
 
-        void view_ShapeEditorCellChecked(object sender, CellCheckedEventArgs args)
+        void view_ShapeChanged(object sender, CellCheckedEventArgs args)
         {
             // Data must be set before any view raises ShapeChanged, because model is null until
             // then.
