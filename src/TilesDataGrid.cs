@@ -220,11 +220,11 @@ namespace JsdEditor
             DataGridViewRow ret = null;
             try
             {
-                foreach(DataGridViewRow newRow in this.Rows)
+                foreach(DataGridViewRow row in this.Rows)
                 {
-                    if (newRow.DataBoundItem == baseRow)
+                    if (row.DataBoundItem == baseRow)
                     {
-                        ret = newRow;
+                        ret = row;
                         break;
                     }
                 }
@@ -245,10 +245,10 @@ namespace JsdEditor
             {
                 // Only repaints the row bound to this record so that edited values show. A record
                 // not in the grid is ignored.
-                DataGridViewRow newRow = this.GetDataGridViewRow(value);
-                if (newRow != null)
+                DataGridViewRow row = this.GetDataGridViewRow(value);
+                if (row != null)
                 {
-                    this.InvalidateRow(newRow.Index);
+                    this.InvalidateRow(row.Index);
                 }
             }
         }
